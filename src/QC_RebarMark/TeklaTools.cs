@@ -3,10 +3,7 @@ using System;
 using System.Collections;
 using Tekla.Structures.Model;
 using Tekla.Structures.Model.UI;
-using Tekla.Structures.Geometry3d;
-using Tekla.Structures.Filtering.Categories;
 using System.Windows;
-using Tekla.Structures.Filtering;
 
 namespace QC_RebarMark
 {
@@ -33,6 +30,27 @@ namespace QC_RebarMark
             else
                 return true;
 
+        }
+
+        /// <summary>
+        /// Marks the bars chosen by ViewTools.selOption (0: the selected ones, 1: all of the model's)
+        /// and commits the model; false when no model is open.
+        /// </summary>
+        public static bool MarkRebars()
+        {
+            if (!IsModelConnected())
+                return false;
+
+            ModelObjectEnumerator objects = ViewTools.selOption == 0
+                ? new Tekla.Structures.Model.UI.ModelObjectSelector().GetSelectedObjects()
+                : MyModel.GetModelObjectSelector().GetAllObjects();
+            while (objects.MoveNext())
+            {
+                if (objects.Current is Reinforcement rebar)
+                    SetDimensionAndMark(rebar);
+            }
+            MyModel.CommitChanges();
+            return true;
         }
 
         /// <summary>
