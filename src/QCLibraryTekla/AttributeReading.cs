@@ -18,8 +18,8 @@ namespace QCLibraryTekla
         /// the default when the name is missing or its value is empty.
         public static double GetDoubleValue(Hashtable attributes, string name, double defaultValue)
         {
-            string text = GetStringValue(attributes, name);
-            return text == string.Empty ? defaultValue : Convert.ToDouble(attributes[name]);
+            object value = attributes[name];
+            return Convert.ToString(value) == string.Empty ? defaultValue : Convert.ToDouble(value);
         }
 
         public static string GetStringValue(Hashtable attributes, string name)
