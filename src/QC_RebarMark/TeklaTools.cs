@@ -88,22 +88,22 @@ namespace QC_RebarMark
 
 
             // NUMBER falls back to 0 when missing, which makes the total weight 0.
-            int num = (int)QCLibraryTekla.AttributeReading.GetDoubleValue(rebarAttributes, "NUMBER", 0);
+            int number = (int)QCLibraryTekla.AttributeReading.GetDoubleValue(rebarAttributes, "NUMBER", 0);
 
 
-            double numeric = Convert.ToDouble(rebarAttributes["DIAMETER_NOMINAL"]);
+            double nominalDiameter = Convert.ToDouble(rebarAttributes["DIAMETER_NOMINAL"]);
 
-            double weigthForNomimal = ReturnValueUnitWeigthForNomimal(numeric);
+            double weigthForNomimal = ReturnValueUnitWeigthForNomimal(nominalDiameter);
 
             // Weight of one bar, rounded to two decimals before being multiplied by the count; for
             // example a sum of 2.5 at 0.888 gives 2.22, and 10 bars give 22.2.
-            double num2 = Math.Round(lengthSumSides * weigthForNomimal, 2);
+            double weight = Math.Round(lengthSumSides * weigthForNomimal, 2);
 
 
 
-            double num3 = (double)num * num2;
-            rebar.SetUserProperty("QC_WEIGHT", num2);
-            rebar.SetUserProperty("QC_TOTALWEIGHT", num3);
+            double totalWeight = number * weight;
+            rebar.SetUserProperty("QC_WEIGHT", weight);
+            rebar.SetUserProperty("QC_TOTALWEIGHT", totalWeight);
 
             if (ViewTools.fehabMark)
             {
